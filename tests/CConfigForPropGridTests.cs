@@ -37,7 +37,7 @@ public class CConfigForPropGridTests : StoredSettingsGuard
         Assert.Equal((em_COPY_BTIH_AS)1, Loaded.CopyBtihAs);
         Assert.Equal((em_COPY_ED2K_AS)1, Loaded.CopyEd2kAs);
         Assert.True(Loaded.Ed2kAddtionalChunk);
-        Assert.Equal(-1294967296, StoredSettingsGuard.Stored("FileSizeLimit"));
+        Assert.Equal(-1294967296, Stored("FileSizeLimit"));
     }
 
     [Fact]

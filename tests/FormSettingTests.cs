@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
 using Microsoft.Win32;
 using Xunit;
 using ClrSetting;
@@ -42,7 +41,7 @@ public class FormSettingTests : StoredSettingsGuard
             Find<Button>(Form, "btnCancel").PerformClick();
             Assert.False(Form.Visible);
         }
-        Assert.Null(StoredSettingsGuard.Stored("TextReduceLength"));
+        Assert.Null(Stored("TextReduceLength"));
 
         using (FormSetting Form = new FormSetting())
         {
@@ -51,7 +50,7 @@ public class FormSettingTests : StoredSettingsGuard
             Find<Button>(Form, "btnOK").PerformClick();
             Assert.False(Form.Visible);
         }
-        Assert.Equal(40, StoredSettingsGuard.Stored("TextReduceLength"));
+        Assert.Equal(40, Stored("TextReduceLength"));
     }
 
     [Fact]

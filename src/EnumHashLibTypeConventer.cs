@@ -1,7 +1,6 @@
  using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Class : EnumHashLibTypeConventer
@@ -12,7 +11,6 @@ class EnumHashLibTypeConventer : TypeConverter
 	/// Function      : GetStandardValuesSupported
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesSupported(
 	        ITypeDescriptorContext context)
 	{
@@ -49,7 +47,6 @@ class EnumHashLibTypeConventer : TypeConverter
 	/// Function      : GetStandardValuesExclusive
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesExclusive(
 	        ITypeDescriptorContext context)
 	{
@@ -60,7 +57,6 @@ class EnumHashLibTypeConventer : TypeConverter
 	/// Function      : CanConvertFrom
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
@@ -71,7 +67,6 @@ class EnumHashLibTypeConventer : TypeConverter
 	/// Function      : CanConvertTo
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Resources;
 using System.Reflection;
 using System.Globalization;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Class : EnumMenuShowTextTypeConventer
@@ -21,7 +20,6 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	/// Function      : GetStandardValuesSupported
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesSupported(
 	        ITypeDescriptorContext context)
 	{
@@ -49,7 +47,6 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	/// Function      : GetStandardValuesExclusive
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesExclusive(
 	        ITypeDescriptorContext context)
 	{
@@ -60,7 +57,6 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	/// Function      : CanConvertFrom
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
@@ -71,7 +67,6 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	/// Function      : CanConvertTo
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{

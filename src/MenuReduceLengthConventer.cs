@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Resources;
 using System.Reflection;
 using System.Globalization;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Class : MenuReduceLengthConventer
@@ -33,7 +32,6 @@ class MenuReduceLengthConventer : TypeConverter
 	/// Function      : GetStandardValuesSupported
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesSupported(
 	        ITypeDescriptorContext context)
 	{
@@ -61,7 +59,6 @@ class MenuReduceLengthConventer : TypeConverter
 	/// Function      : GetStandardValuesExclusive
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool GetStandardValuesExclusive(
 	        ITypeDescriptorContext context)
 	{
@@ -72,7 +69,6 @@ class MenuReduceLengthConventer : TypeConverter
 	/// Function      : CanConvertFrom
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
@@ -83,7 +79,6 @@ class MenuReduceLengthConventer : TypeConverter
 	/// Function      : CanConvertTo
 	/// Return Type   : bool
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{

@@ -422,8 +422,7 @@ class CollectHashLibTypePD : PropertyDescriptor
             return null;
         }
 
-        Boolean bResult = (ClrSettingCalculate.ClrSettingIsLibInList((Int32)component, m_TargetLibType) == 0) ? false : true;
-        return bResult;
+        return ClrSettingCalculate.ClrSettingIsLibInList((Int32)component, m_TargetLibType) != 0;
     }
 
     public override void ResetValue(object component)

@@ -97,10 +97,7 @@ class AdvancedPropertyTab : PropertyTab
     {
         get
         {
-            String strText;
-            strText = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_TAB_ADVANCED_PROPERTY", new System.Globalization.CultureInfo("en-US"));
-
-            return strText;
+            return new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_TAB_ADVANCED_PROPERTY", new System.Globalization.CultureInfo("en-US"));
         }
 
     }
@@ -141,12 +138,12 @@ class AdvancedPropertyTab : PropertyTab
                         AttributeCollection attrsCollection = origProp.Attributes;
                         List<Attribute> newAttrs = new List<Attribute>();
 
-                        foreach (var attr in attrsCollection)
+                        foreach (Attribute attr in attrsCollection)
                         {
                             // Comparing TypeId drops Browsable whether it was true or false.
-                            if ((attr as Attribute).TypeId != typeof(BrowsableAttribute))
+                            if (attr.TypeId != typeof(BrowsableAttribute))
                             {
-                                newAttrs.Add((Attribute)attr);
+                                newAttrs.Add(attr);
                             }
                         }
 

@@ -27,7 +27,7 @@ class EnumHashLibTypeConventer : TypeConverter
 	    // Values 0 to 8 are the indexes into the name table; the count nine must match the table
 	    // length and the bound in ConvertTo.
 	    Int32[] aryInt = (new Int32[9]);
-	    for (Int32 iIndex = (0); ((int)iIndex) < 9; iIndex++)
+	    for (Int32 iIndex = 0; iIndex < 9; iIndex++)
 	    {
 	        aryInt[iIndex] = iIndex;
 	    }
@@ -39,8 +39,7 @@ class EnumHashLibTypeConventer : TypeConverter
 	    // values in alphabetical order of their names while each value stays an index into the
 	    // unsorted table.
 	    Array.Sort(aryHashNameString, aryInt);
-	    return (new TypeConverter.StandardValuesCollection(
-	        aryInt));
+	    return new TypeConverter.StandardValuesCollection(aryInt);
 	}
 
 	/// <summary>
@@ -60,7 +59,7 @@ class EnumHashLibTypeConventer : TypeConverter
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
-	    return ((sourceType) == (typeof(String)));
+	    return sourceType == typeof(String);
 	}
 
 	/// <summary>
@@ -70,7 +69,7 @@ class EnumHashLibTypeConventer : TypeConverter
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{
-	    return ((destinationType) == (typeof(String)));
+	    return destinationType == typeof(String);
 	}
 
 	/// <summary>
@@ -81,12 +80,11 @@ class EnumHashLibTypeConventer : TypeConverter
 	        System.Globalization.CultureInfo culture,
 	        Object value)
 	{
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
 	        // Array.IndexOf gives -1 for a name not in the table, so unknown text becomes the
 	        // value -1, which ConvertTo maps back to null.
-	        return (Array.IndexOf(ClrSettingHelper.HashNameHelper.GetHashNameStrings()
-	            , value));
+	        return Array.IndexOf(ClrSettingHelper.HashNameHelper.GetHashNameStrings(), value);
 	    }
 	    return null;
 	}
@@ -101,18 +99,18 @@ class EnumHashLibTypeConventer : TypeConverter
 	        Type destinationType)
 	{
 	    // Text is handed back unchanged, so only integer values are turned into names.
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
 	        return value;
 	    }
-	    else if(((destinationType) == (typeof(String))))
+	    else if(destinationType == typeof(String))
 	    {
-	        em_HASH_LIB_TYPE type = ((em_HASH_LIB_TYPE)((int)value));
+	        int iIndex = (int)value;
 	        // The unsigned cast turns negative values into large numbers, so this one test admits
 	        // only indexes 0 to 8; for example -1 fails the check and yields null.
-	        if(((uint)((int)type) <= 8))
+	        if((uint)iIndex <= 8)
 	        {
-	            return ClrSettingHelper.HashNameHelper.GetHashNameStrings()[((int)type)];
+	            return ClrSettingHelper.HashNameHelper.GetHashNameStrings()[iIndex];
 	        }
 	        return null;
 	    }

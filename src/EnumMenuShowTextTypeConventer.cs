@@ -39,8 +39,7 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	    aryInt32[0] = 0;
 	    aryInt32[1] = 1;
 	    aryInt32[2] = 2;
-	    return (new TypeConverter.StandardValuesCollection(
-	        aryInt32));
+	    return new TypeConverter.StandardValuesCollection(aryInt32);
 	}
 
 	/// <summary>
@@ -60,7 +59,7 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
-	    return ((sourceType) == (typeof(String)));
+	    return sourceType == typeof(String);
 	}
 
 	/// <summary>
@@ -70,7 +69,7 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{
-	    return ((destinationType) == (typeof(String)));
+	    return destinationType == typeof(String);
 	}
 
 	/// <summary>
@@ -81,12 +80,11 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	        System.Globalization.CultureInfo culture,
 	        Object value)
 	{
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
 	        // Matching is exact and case-sensitive against the resource text; anything else gives
 	        // -1, which ConvertTo turns into null.
-	        return (Array.IndexOf(s_aryMenuTextString
-	            , value));
+	        return Array.IndexOf(s_aryMenuTextString, value);
 	    }
 	    return null;
 	}
@@ -102,18 +100,18 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	{
 	    // Text passes through as it is, so a value already shown as a name is not checked against
 	    // the table.
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
 	        return value;
 	    }
-	    else if(((destinationType) == (typeof(String))))
+	    else if(destinationType == typeof(String))
 	    {
-	        em_MENU_SHOW_TEXT_TYPE type = ((em_MENU_SHOW_TEXT_TYPE)((int)value));
+	        int iIndex = (int)value;
 	        // The unsigned cast also rejects negatives, so only 0, 1 and 2 index the string table;
 	        // any other number gives null rather than an out-of-range exception.
-	        if(((uint)((int)type) <= 2))
+	        if((uint)iIndex <= 2)
 	        {
-	            return s_aryMenuTextString[((int)type)];
+	            return s_aryMenuTextString[iIndex];
 	        }
 	        return null;
 	    }

@@ -23,9 +23,8 @@ class MenuReduceLengthConventer : TypeConverter
 	{
 	    // The label is loaded once per converter instance and compared exactly in ConvertFrom, so
 	    // it must match the text that ConvertTo produces.
-	    String resourceKey = "IDS_ALWAYS";
-	    m_strAlways = (new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()))
-	        .GetString(resourceKey, (new CultureInfo("en-US")));
+	    m_strAlways = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly())
+	        .GetString("IDS_ALWAYS", new CultureInfo("en-US"));
 	}
 
 	/// <summary>
@@ -51,8 +50,7 @@ class MenuReduceLengthConventer : TypeConverter
 	    aryInt32[0] = 0;
 	    aryInt32[1] = 32;
 	    aryInt32[2] = 40;
-	    return (new TypeConverter.StandardValuesCollection(
-	        aryInt32));
+	    return new TypeConverter.StandardValuesCollection(aryInt32);
 	}
 
 	/// <summary>
@@ -72,7 +70,7 @@ class MenuReduceLengthConventer : TypeConverter
 	public override bool CanConvertFrom(ITypeDescriptorContext context,
 	        Type sourceType)
 	{
-	    return ((sourceType) == (typeof(String)));
+	    return sourceType == typeof(String);
 	}
 
 	/// <summary>
@@ -82,7 +80,7 @@ class MenuReduceLengthConventer : TypeConverter
 	public override bool CanConvertTo(ITypeDescriptorContext context,
 	        Type destinationType)
 	{
-	    return ((destinationType) == (typeof(String)));
+	    return destinationType == typeof(String);
 	}
 
 	/// <summary>
@@ -93,12 +91,12 @@ class MenuReduceLengthConventer : TypeConverter
 	        System.Globalization.CultureInfo culture,
 	        Object value)
 	{
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
-	        Int32 iReduceLen = (0);
+	        Int32 iReduceLen = 0;
 	        // The localized "always" label is the display form of 0, so 0 round-trips as that
 	        // label rather than as the digit.
-	        if(((value.ToString()) == (m_strAlways)))
+	        if(value.ToString() == m_strAlways)
 	        {
 	            return iReduceLen;
 	        }
@@ -121,20 +119,20 @@ class MenuReduceLengthConventer : TypeConverter
 	        Type destinationType)
 	{
 	    // Text values are passed back unchanged instead of being parsed.
-	    if(((value.GetType()) == (typeof(String))))
+	    if(value.GetType() == typeof(String))
 	    {
 	        return value;
 	    }
-	    else if(((destinationType) == (typeof(String))))
+	    else if(destinationType == typeof(String))
 	    {
-	        Int32 iReduceLen = ((int)value);
+	        Int32 iReduceLen = (int)value;
 	        // Negative lengths have no display text and come back as null; only 0 gets the label,
 	        // and positive numbers are shown as plain digits, for example 32 as "32".
-	        if(((int)iReduceLen < 0))
+	        if(iReduceLen < 0)
 	        {
 	            return null;
 	        }
-	        else if(((int)iReduceLen == 0))
+	        else if(iReduceLen == 0)
 	        {
 	            return m_strAlways;
 	        }

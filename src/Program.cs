@@ -23,7 +23,7 @@ static class Program
 	        Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 	        Application.EnableVisualStyles();
 	        Application.SetCompatibleTextRenderingDefault(false);
-	        Application.Run((Form)(new ClrSetting.FormSetting()));
+	        Application.Run(new ClrSetting.FormSetting());
 	    return 0;
 	}
 
@@ -34,7 +34,7 @@ static class Program
 	static string GetLocalizedString(string resourceKey)
 	{
 	        // A new ResourceManager is built on every call; a missing key yields null.
-	        return (new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()))
-	                .GetString(resourceKey, (new CultureInfo("en-US")));
+	        return new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly())
+	                .GetString(resourceKey, new CultureInfo("en-US"));
 	}
 }

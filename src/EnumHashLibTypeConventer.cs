@@ -24,14 +24,14 @@ class EnumHashLibTypeConventer : TypeConverter
 	public override TypeConverter.StandardValuesCollection GetStandardValues(
 	        ITypeDescriptorContext context)
 	{
-	    // Values 0 to 8 are the indexes into the name table; the count nine must match the table
+	    // Values 0 to 8 are the indexes into the name table; their count must match the table
 	    // length and the bound in ConvertTo.
-	    Int32[] aryInt = (new Int32[9]);
-	    for (Int32 iIndex = 0; iIndex < 9; iIndex++)
+	    Int32[] aryInt = new Int32[(int)em_HASH_LIB_TYPE.HASH_LIB_TYPE_MAX];
+	    for (Int32 iIndex = 0; iIndex < (int)em_HASH_LIB_TYPE.HASH_LIB_TYPE_MAX; iIndex++)
 	    {
 	        aryInt[iIndex] = iIndex;
 	    }
-	    String[] aryHashNameString = (new String[9]);
+	    String[] aryHashNameString = new String[(int)em_HASH_LIB_TYPE.HASH_LIB_TYPE_MAX];
 	    // CopyTo throws if the source holds more than nine names, and any unfilled slots stay
 	    // null, so the name table must keep exactly one entry per value 0 to 8.
 	    ClrSettingHelper.HashNameHelper.GetHashNameStrings().CopyTo(aryHashNameString, 0);

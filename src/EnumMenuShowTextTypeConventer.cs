@@ -35,7 +35,7 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	{
 	    // These three values must stay in step with the three entries of s_aryMenuTextString and
 	    // the bound of 2 in ConvertTo; adding a value means adding a string there too.
-	    Int32[] aryInt32 = (new Int32[3]);
+	    Int32[] aryInt32 = new Int32[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAX];
 	    aryInt32[0] = 0;
 	    aryInt32[1] = 1;
 	    aryInt32[2] = 2;
@@ -133,7 +133,7 @@ class EnumMenuShowTextTypeConventer : TypeConverter
 	{
 	// Runs once per process, before first use of the class; index order here defines the mapping,
 	// so entry 0 is the display text for value 0, entry 1 for value 1 and entry 2 for value 2.
-	s_aryMenuTextString = (new String[3]);
+	s_aryMenuTextString = new String[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAX];
 	// A missing resource key leaves null in its slot, and ConvertTo then returns null for that
 	// value; ConvertFrom can also match a null value only by reference.
 	s_aryMenuTextString[0] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_MENU_TEXT_MHP", new CultureInfo("en-US"));

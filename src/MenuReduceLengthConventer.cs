@@ -46,7 +46,7 @@ class MenuReduceLengthConventer : TypeConverter
 	{
 	    // 0 means the text is always shortened and is shown as the IDS_ALWAYS label; 32 and 40
 	    // appear as their digits.
-	    Int32[] aryInt32 = (new Int32[3]);
+	    Int32[] aryInt32 = new Int32[3];
 	    aryInt32[0] = 0;
 	    aryInt32[1] = 32;
 	    aryInt32[2] = 40;

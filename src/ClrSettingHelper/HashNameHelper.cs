@@ -29,7 +29,7 @@ namespace ClrSettingHelper
 		static HashNameHelper()
 		{
 		// Index order is the em_HASH_LIB_TYPE value, so entry i is the display name of library i.
-		s_aryHashNameString = (new String[9]);
+		s_aryHashNameString = new String[(int)em_HASH_LIB_TYPE.HASH_LIB_TYPE_MAX];
 		s_aryHashNameString[0] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_HASH_NAME_CRC32", new CultureInfo("en-US"));
 		s_aryHashNameString[1] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_HASH_NAME_MD4", new CultureInfo("en-US"));
 		s_aryHashNameString[2] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_HASH_NAME_MD5", new CultureInfo("en-US"));

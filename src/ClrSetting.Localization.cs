@@ -249,13 +249,8 @@ class EnumCopyBtihAsConventer : TypeConverter
     static EnumCopyBtihAsConventer()
     {
         s_aryCopyBtihAsString = new String[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAX];
-        String strText;
-
-        strText = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_BTIH_AS_HASH", new System.Globalization.CultureInfo("en-US"));
-        s_aryCopyBtihAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_HASH] = strText;
-
-        strText = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_BTIH_AS_MAGNET", new System.Globalization.CultureInfo("en-US"));
-        s_aryCopyBtihAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAGNET_LINK] = strText;
+        s_aryCopyBtihAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_HASH] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_BTIH_AS_HASH", new System.Globalization.CultureInfo("en-US"));
+        s_aryCopyBtihAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAGNET_LINK] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_BTIH_AS_MAGNET", new System.Globalization.CultureInfo("en-US"));
     }
 }
 
@@ -358,13 +353,8 @@ class EnumCopyEd2kAsConventer : TypeConverter
     static EnumCopyEd2kAsConventer()
     {
         s_aryCopyEd2kAsString = new String[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAX];
-        String strText;
-
-        strText = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_ED2K_AS_HASH", new System.Globalization.CultureInfo("en-US"));
-        s_aryCopyEd2kAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_HASH] = strText;
-
-        strText = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_ED2K_AS_LINK", new System.Globalization.CultureInfo("en-US"));
-        s_aryCopyEd2kAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAGNET_LINK] = strText;
+        s_aryCopyEd2kAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_HASH] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_ED2K_AS_HASH", new System.Globalization.CultureInfo("en-US"));
+        s_aryCopyEd2kAsString[(int)em_MENU_SHOW_TEXT_TYPE.SHOW_TEXT_TYPE_MAGNET_LINK] = new ResourceManager("ClrSetting.Localization", Assembly.GetExecutingAssembly()).GetString("IDS_COPY_ED2K_AS_LINK", new System.Globalization.CultureInfo("en-US"));
     }
 }
 

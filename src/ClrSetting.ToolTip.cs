@@ -88,9 +88,8 @@ class AdvancedPropertyTab : PropertyTab
 
     public AdvancedPropertyTab()
     {
-        EventsTab eventsTab = new EventsTab(null);
         // Reuses the icon of the standard Events tab as this tab's button image.
-        m_Bitmap = eventsTab.Bitmap;
+        m_Bitmap = new EventsTab(null).Bitmap;
     }
 
     public override string TabName
